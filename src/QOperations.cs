@@ -66,7 +66,7 @@ public sealed class CryptoHelper
         {
             MatchCollection mc = Regex.Matches(Str, "(..)" + N.ToString() + "(..)");
             StringBuilder tmp = new StringBuilder();
-            for (int i = 0; i < mc.Count; i += 2)
+            for (int i = 0; i + 1 < mc.Count; i += 2)
             {
                 tmp.Append(mc[i + 1]);
 
@@ -120,7 +120,7 @@ public sealed class CryptoHelper
                 return string.Empty;
             }
 
-            string dana = rk.GetValue("ProductName").ToString();
+            string dana = rk.GetValue("ProductName") as string;
             if (dana == null)
             {
                 MessageBox.Show("Nieprawidłowy system operacyjny.", "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
