@@ -282,9 +282,9 @@ public sealed class Database
         {
             try
             {
-                string SQL  = "SELECT name FROM sysobjects WHERE (type = 'U') AND (name = N'"+  Literal(SQLString) +"' ) ';";
+                string SQL  = "SELECT name FROM sysobjects WHERE (type = 'U') AND (name = N'"+  Literal(SQLString) +"' )";
                 object ret= Database.QueryScalar(SQL, myConnection);
-                if (ret is DBNull)
+                if (ret == null || ret is DBNull)
                     return false;
                 SQL = "SELECT Count(*) FROM syscolumns INNER JOIN sysobjects ON syscolumns.id = sysobjects.id WHERE (sysobjects.name = N'" + Literal(SQLString) + "')";
                 ret = Database.QueryScalar(SQL, myConnection);
@@ -312,9 +312,9 @@ public sealed class Database
         {
             try
             {
-                string SQL = "SELECT name FROM sysobjects WHERE (type = 'U') AND (name = N'" + Literal(SQLString) + "' ) ';";
+                string SQL = "SELECT name FROM sysobjects WHERE (type = 'U') AND (name = N'" + Literal(SQLString) + "' )";
                 object ret = Database.QueryScalar(SQL, myConnection);
-                if (ret is DBNull)
+                if (ret == null || ret is DBNull)
                     return false;
                 SQL = "SELECT Count(*) FROM syscolumns INNER JOIN sysobjects ON syscolumns.id = sysobjects.id WHERE (sysobjects.name = N'" + Literal(SQLString) + "')";
                 ret = Database.QueryScalar(SQL, myConnection);
@@ -342,9 +342,9 @@ public sealed class Database
         {
             try
             {
-                string SQL = "SELECT name FROM sysobjects WHERE (type = 'U') AND (name = N'" + Literal(SQLString) + "' ) ';";
+                string SQL = "SELECT name FROM sysobjects WHERE (type = 'U') AND (name = N'" + Literal(SQLString) + "' )";
                 object ret = Database.QueryScalar(SQL, myConnection);
-                if (ret is DBNull)
+                if (ret == null || ret is DBNull)
                     return false;
                 return true;
             }
@@ -358,9 +358,9 @@ public sealed class Database
         {
             try
             {
-                string SQL = "SELECT name FROM sysobjects WHERE (type = 'U') AND (name = N'" + Literal(SQLString) + "' ) ';";
+                string SQL = "SELECT name FROM sysobjects WHERE (type = 'U') AND (name = N'" + Literal(SQLString) + "' )";
                 object ret = Database.QueryScalar(SQL, myConnection);
-                if (ret is DBNull)
+                if (ret == null || ret is DBNull)
                     return false;
                 SQL = "SELECT Count(*) FROM syscolumns INNER JOIN sysobjects ON syscolumns.id = sysobjects.id WHERE (sysobjects.name = N'" + Literal(SQLString) + "')";
                 ret = Database.QueryScalar(SQL, myConnection);
@@ -382,15 +382,15 @@ public sealed class Database
         {
             try
             {
-                string SQL = "SELECT name FROM sysobjects WHERE (type = 'U') AND (name = N'" + Literal(SQLString) + "' ) ';";
+                string SQL = "SELECT name FROM sysobjects WHERE (type = 'U') AND (name = N'" + Literal(SQLString) + "' )";
                 object ret = Database.QueryScalar(SQL, myConnection);
-                if (ret is DBNull)
+                if (ret == null || ret is DBNull)
                     return false;
-                SQL = "SELECT Count(*) FROM syscolumns INNER JOIN sysobjects ON syscolumns.id = sysobjects.id WHERE (sysobjects.name = N'" + Literal(SQLString) + "' ) ';";
+                SQL = "SELECT Count(*) FROM syscolumns INNER JOIN sysobjects ON syscolumns.id = sysobjects.id WHERE (sysobjects.name = N'" + Literal(SQLString) + "' )";
                 ret = Database.QueryScalar(SQL, myConnection);
                 if (ret is DBNull)
                     return false;
-                SQL = "SELECT Count(*) FROM syscolumns INNER JOIN sysobjects ON syscolumns.id = sysobjects.id WHERE (sysobjects.name = N'" + Literal(SQLString) + "_INSERT' ) ';";
+                SQL = "SELECT Count(*) FROM syscolumns INNER JOIN sysobjects ON syscolumns.id = sysobjects.id WHERE (sysobjects.name = N'" + Literal(SQLString) + "_INSERT' )";
                 ret = Database.QueryScalar(SQL, myConnection);
                 if (ret is DBNull)
                     return false;
@@ -483,7 +483,6 @@ public sealed class Database
                 SqlCommand cmd = new SqlCommand();
                 cmd.Connection = myConnection;
                 cmd.CommandText = SQLString;
-                cmd.ExecuteNonQuery();
                 SqlDataReader myReader = cmd.ExecuteReader();
                 string[] tmp = new string[myReader.FieldCount];
                 while (myReader.Read())
