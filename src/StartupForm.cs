@@ -70,6 +70,55 @@ public sealed partial class StartupForm : Form
                 System.Environment.Exit(0);
             }
         }
+
+        // odświeża pasek stanu: serwer, baza i stan połączenia, użytkownik, komputer
+        private void LayoutMenu()
+        {
+            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(Database.Connection.ConnectionString);
+            toolStripStatusLabel_db.Text = Database.Connection.DataSource + " / " + Database.Connection.Database + " : " + Database.Connection.State;
+            toolStripStatusLabel_user.Text = builder.IntegratedSecurity ? Environment.UserName : builder.UserID;
+            toolStripStatusLabel_pc.Text = Environment.MachineName;
+        }
+        private void LayoutMenu(object sender, EventArgs e)
+        {
+            LayoutMenu();
+        }
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+            LayoutMenu();
+        }
+
+        // łączy z bazą z config.ini; z config == true albo po nieudanej próbie pokazuje ustawienia
+        private bool SqlConnect(bool config)
+        {
+            while (config || !Database.TryOpenConnection())
+            {
+                ConfigForm form = new ConfigForm();
+                form.ShowDialog();
+                if (!form.Saved)
+                    return false;
+                config = false;
+            }
+            LayoutMenu();
+            return true;
+        }
+
+        private void ToolStripItem_settings_Click(object sender, EventArgs e)
+        {
+            SqlConnect(true);
+        }
+        private void ToolStripItem_option_Click(object sender, EventArgs e)
+        {
+            new EntryGridForm(0).ShowDialog();
+        }
+        private void ToolStripMenuItem_exit_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+        private void ToolStripItem_about_Click(object sender, EventArgs e)
+        {
+            new MainForm().ShowDialog();
+        }
         // ###########################################################################################
         // ###########################################################################################
         #endregion
