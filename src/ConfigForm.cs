@@ -1,3 +1,4 @@
+using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using Qaction;
@@ -15,6 +16,7 @@ public sealed partial class ConfigForm : DialogForm
         private Label label_connect;
         public TextBox ServerBox;
         public TextBox UserBox;
+        public TextBox PasswordBox;
         private Label label_database;
         private Button button_fresh;
         private Label label11;
@@ -38,6 +40,74 @@ public sealed partial class ConfigForm : DialogForm
         {
             InitializeComponent();
             this.Text = Name;
+        }
+
+        private void ConfigForm_Load(object sender, EventArgs e)
+        {
+            XmlFileStorage.LoadDefault(ref ini);
+            ServerBox.Text = ini.msServer;
+            DatabaseBox.Text = ini.msDatabase;
+            UserBox.Text = ini.msUser;
+            PasswordBox.Text = CryptoHelper.DecryptFromText(ini.msPassword);
+            checkBox_AuthSql.Checked = !ini.msAutenty;
+            checkBox_AuthSql_CheckedChanged(sender, e);
+        }
+
+        private void checkBox_AuthSql_CheckedChanged(object sender, EventArgs e)
+        {
+            UserBox.Enabled = PasswordBox.Enabled = checkBox_AuthSql.Checked;
+        }
+
+        // lista baz serwera wpisanego w polach (nie z zapisanego pliku)
+        private void button_fresh_Click(object sender, EventArgs e)
+        {
+            comboBox_data.Items.Clear();
+            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder();
+            builder.DataSource = ServerBox.Text;
+            builder.IntegratedSecurity = !checkBox_AuthSql.Checked;
+            if (checkBox_AuthSql.Checked)
+            {
+                builder.UserID = UserBox.Text;
+                builder.Password = PasswordBox.Text;
+            }
+            using (SqlConnection connection = new SqlConnection(builder.ConnectionString))
+            {
+                try
+                {
+                    connection.Open();
+                    SqlDataReader reader = new SqlCommand("SELECT name FROM sysdatabases ORDER BY name", connection).ExecuteReader();
+                    while (reader.Read())
+                        comboBox_data.Items.Add(reader.GetString(0));
+                }
+                catch (Exception ex)
+                {
+                    Alerts.Show(ex.Message);
+                }
+            }
+        }
+
+        private void comboBox_data_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            DatabaseBox.Text = comboBox_data.Text;
+        }
+
+        private void ConfigForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (DialogResult != DialogResult.OK)
+                return;
+            if (ServerBox.Text.Trim().Length < 1)
+            {
+                errorProvider1.SetError(ServerBox, "Podaj nazwę serwera bazodanowego");
+                e.Cancel = true;
+                return;
+            }
+            ini.msServer = ServerBox.Text.Trim();
+            ini.msDatabase = DatabaseBox.Text.Trim();
+            ini.msUser = UserBox.Text;
+            ini.msPassword = CryptoHelper.EncryptToText(PasswordBox.Text);
+            ini.msAutenty = !checkBox_AuthSql.Checked;
+            XmlFileStorage.SaveDefault(ini);
+            Saved = true;
         }
 
         #region |    Standardowe metody formularza    |
