@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using Qaction;
+using Qaction.Utils;
 
 public sealed partial class EntryGridForm : DialogForm
 {
@@ -87,6 +88,47 @@ public sealed partial class EntryGridForm : DialogForm
                 this.labelNone[j].Left = textBox_table_buffer[0][j].Left;
                 this.labelNone[j].Text = "Wartość " + (j + 1);
             }
+
+            m_Sets = new Ustawienia();
+            XmlFileStorage.LoadDefault(ref m_Sets);
+            numer_param.Value = m_Sets.miParam;
+            numer_select_file.Value = m_Sets.miFileParam;
+            for (int i = 0; i < 10; i++)
+            {
+                textBox_bool[i].Text = m_Sets.msText[i];
+                textBox_none[i].Text = m_Sets.msVariable[i];
+                for (int j = 0; j < 5; j++)
+                    textBox_table_buffer[i][j].Text = m_Sets.msValue[i * 5 + j];
+            }
+            LayoutDlg(this, EventArgs.Empty);
+        }
+
+        // wiersze za liczbą parametrów są wyłączone; "..." wiersza czyni go parametrem plikowym
+        private void LayoutDlg(object sender, EventArgs e)
+        {
+            if (sender is Button)
+                numer_select_file.Value = (int)((Button)sender).Tag + 1;
+            for (int i = 0; i < 10; i++)
+            {
+                bool enabled = i < numer_param.Value;
+                textBox_bool[i].Enabled = textBox_none[i].Enabled = button_bool[i].Enabled = enabled;
+                for (int j = 0; j < 5; j++)
+                    textBox_table_buffer[i][j].Enabled = enabled;
+            }
+        }
+
+        private void OkButton_Click(object sender, EventArgs e)
+        {
+            m_Sets.miParam = (int)numer_param.Value;
+            m_Sets.miFileParam = (int)numer_select_file.Value;
+            for (int i = 0; i < 10; i++)
+            {
+                m_Sets.msText[i] = textBox_bool[i].Text;
+                m_Sets.msVariable[i] = textBox_none[i].Text;
+                for (int j = 0; j < 5; j++)
+                    m_Sets.msValue[i * 5 + j] = textBox_table_buffer[i][j].Text;
+            }
+            XmlFileStorage.SaveDefault(m_Sets);
         }
 
         public EntryGridForm(int i) : this()
