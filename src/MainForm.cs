@@ -1,3 +1,6 @@
+using System;
+using System.Globalization;
+using System.Reflection;
 using System.Windows.Forms;
 using Qaction;
 using System.Security.Principal;
@@ -35,6 +38,28 @@ private GroupBox grb_Intro;
             this.lab_AppName.Text = GetAppName();
             this.lab_Info.Text += StringDecoder.DecodeString(1674982826) + GetAppInfo();
             this.lab_Version.Text = GetAppVersion();
+            foreach (AssemblyCopyrightAttribute copyright in typeof(MainForm).Assembly.GetCustomAttributes(typeof(AssemblyCopyrightAttribute), false))
+                this.lab_Copyright.Text = copyright.Copyright;
+            this.lab_OS.Text = Environment.OSVersion.ToString();
+            this.lab_Release.Text = "Środowisko .NET " + Environment.Version;
+            this.lab_Language.Text = CultureInfo.CurrentUICulture.DisplayName;
+        }
+
+        private string GetAppName()
+        {
+            return Application.ProductName;
+        }
+        private string GetAppVersion()
+        {
+            return "Wersja " + typeof(MainForm).Assembly.GetName().Version;
+        }
+        // użytkownik i baza danych, z którą program jest połączony
+        private string GetAppInfo()
+        {
+            string info = "Użytkownik: " + WindowsIdentity.GetCurrent().Name;
+            if (Database.Connection.State == System.Data.ConnectionState.Open)
+                info += "\nBaza danych: " + Database.GetDataSource();
+            return info;
         }
    
         #region |    Standardowe metody formularza    |
