@@ -170,7 +170,7 @@ public sealed class CryptoHelper
                     return string.Empty;
                 string Signs = CryptoHelper.Signs();
                 byte[] tmp = new byte[instr.Length];
-                for (byte i = 0; i < instr.Length; i++)
+                for (int i = 0; i < instr.Length; i++)
                 {
                     tmp[i] = (byte)Signs.IndexOf(instr[i].ToString());
                 }
@@ -288,7 +288,7 @@ public sealed class Database
                     return false;
                 SQL = "SELECT Count(*) FROM syscolumns INNER JOIN sysobjects ON syscolumns.id = sysobjects.id WHERE (sysobjects.name = N'" + Literal(SQLString) + "')";
                 ret = Database.QueryScalar(SQL, myConnection);
-                if (ret is DBNull)
+                if (ret == null || ret is DBNull)
                     return false;
                 SQL = StringDecoder.DecodeString(1674978915) + Literal(SQLString) + StringDecoder.DecodeString(1674978885);
                 ret = Database.QueryScalar(SQL, myConnection);
@@ -318,7 +318,7 @@ public sealed class Database
                     return false;
                 SQL = "SELECT Count(*) FROM syscolumns INNER JOIN sysobjects ON syscolumns.id = sysobjects.id WHERE (sysobjects.name = N'" + Literal(SQLString) + "')";
                 ret = Database.QueryScalar(SQL, myConnection);
-                if (ret is DBNull)
+                if (ret == null || ret is DBNull)
                     return false;
                 SQL = StringDecoder.DecodeString(1674978915) + Literal(SQLString) + StringDecoder.DecodeString(1674978885);
                 ret = Database.QueryScalar(SQL, myConnection);
@@ -364,7 +364,7 @@ public sealed class Database
                     return false;
                 SQL = "SELECT Count(*) FROM syscolumns INNER JOIN sysobjects ON syscolumns.id = sysobjects.id WHERE (sysobjects.name = N'" + Literal(SQLString) + "')";
                 ret = Database.QueryScalar(SQL, myConnection);
-                if (ret is DBNull)
+                if (ret == null || ret is DBNull)
                     return false;
                 SQL = StringDecoder.DecodeString(1674978915) + Literal(SQLString) + StringDecoder.DecodeString(1674978885);
                 ret = Database.QueryScalar(SQL, myConnection);
@@ -388,11 +388,11 @@ public sealed class Database
                     return false;
                 SQL = "SELECT Count(*) FROM syscolumns INNER JOIN sysobjects ON syscolumns.id = sysobjects.id WHERE (sysobjects.name = N'" + Literal(SQLString) + "' )";
                 ret = Database.QueryScalar(SQL, myConnection);
-                if (ret is DBNull)
+                if (ret == null || ret is DBNull)
                     return false;
                 SQL = "SELECT Count(*) FROM syscolumns INNER JOIN sysobjects ON syscolumns.id = sysobjects.id WHERE (sysobjects.name = N'" + Literal(SQLString) + "_INSERT' )";
                 ret = Database.QueryScalar(SQL, myConnection);
-                if (ret is DBNull)
+                if (ret == null || ret is DBNull)
                     return false;
                 return true;
             }
@@ -435,7 +435,7 @@ public sealed class Database
             catch (System.Exception e)
             {
                 Alerts.Show(SQLString, e.Message);
-                return string.Empty;
+                return null;
             }
         }
         static public object QueryScalarDefault(string SQLString)

@@ -71,7 +71,7 @@ public class DatabaseTests
         var messages = Harness.Run(() =>
         {
             Assert.False(Database.RunCommandDefault("SELEC 1"));
-            Assert.Equal(string.Empty, Database.QueryScalarDefault("SELEC 1"));
+            Assert.Null(Database.QueryScalarDefault("SELEC 1"));
             Assert.Equal(0, Database.QueryInt("SELEC 1"));
             Assert.Null(Database.QueryRowsDefault("SELEC 1"));
             Assert.False(Database.FillTableDefault("SELEC 1", new DataTable()));
@@ -93,11 +93,14 @@ public class DatabaseTests
             Assert.True(Database.HasRequiredColumns("checked", Database.Connection));
             Assert.False(Database.TableExists("no_such_table", Database.Connection));
             Assert.False(Database.HasRequiredColumns("no_such_table", Database.Connection));
+            // a query that fails (here on a closed connection) is not taken for a table that is there
+            Assert.False(Database.TableExists("checked", new SqlConnection()));
+            Assert.False(Database.HasRequiredColumns("checked", new SqlConnection()));
             // these three read a query hidden behind StringDecoder, which decodes nothing here: each shows its error
             Assert.False(Database.IsDatabaseInstalled("checked", Database.Connection));
             Assert.False(Database.IsDatabaseCurrent("checked", Database.Connection));
             Assert.False(Database.HasRequiredTables("checked", Database.Connection));
         });
-        Assert.Equal(3, messages.Count);
+        Assert.Equal(5, messages.Count);
     }
 }
