@@ -9,11 +9,11 @@ public sealed partial class EntryGridForm : DialogForm
         #region |    Private Data Members    |
 // ###########################################################################################
 
-        private TextBox[] textBox_none = new TextBox[10];
-        private TextBox[] textBox_bool = new TextBox[10];
-        private Button[] button_bool = new Button[10];
-        private TextBox[][] textBox_table_buffer = new TextBox[10][];
-        private Label[] labelNone = new Label[5];
+        private TextBox[] textBox_variable = new TextBox[10];
+        private TextBox[] textBox_text = new TextBox[10];
+        private Button[] button_file = new Button[10];
+        private TextBox[][] textBox_value = new TextBox[10][];
+        private Label[] labelValue = new Label[5];
         private Label labelName;
         private Label labelText;
         private Qaction.Ustawienia m_Sets;
@@ -37,56 +37,56 @@ public sealed partial class EntryGridForm : DialogForm
 
             for (int i = 0; i < 10; i++)
             {
-                textBox_bool[i] = new TextBox();
-                this.Controls.Add(textBox_bool[i]);
-                textBox_bool[i].Top = numer_param.Top + 30 + (i + 1) * (numer_param.Height + numer_param.Margin.Top);
-                textBox_bool[i].Left = 10;
-                textBox_bool[i].MaxLength = 30;
+                textBox_text[i] = new TextBox();
+                this.Controls.Add(textBox_text[i]);
+                textBox_text[i].Top = numer_param.Top + 30 + (i + 1) * (numer_param.Height + numer_param.Margin.Top);
+                textBox_text[i].Left = 10;
+                textBox_text[i].MaxLength = 30;
 
-                textBox_none[i] = new TextBox();
-                this.Controls.Add(textBox_none[i]);
-                textBox_none[i].Top = textBox_bool[i].Top;
-                textBox_none[i].Left = 10 + textBox_bool[i].Left + textBox_bool[i].Width;
-                textBox_none[i].Width = 230;
+                textBox_variable[i] = new TextBox();
+                this.Controls.Add(textBox_variable[i]);
+                textBox_variable[i].Top = textBox_text[i].Top;
+                textBox_variable[i].Left = 10 + textBox_text[i].Left + textBox_text[i].Width;
+                textBox_variable[i].Width = 230;
 
-                button_bool[i] = new Button();
-                this.Controls.Add(button_bool[i]);
-                button_bool[i].Top = textBox_bool[i].Top;
-                button_bool[i].Left = 10 + textBox_none[i].Left + textBox_none[i].Width;
-                button_bool[i].Text = "...";
-                button_bool[i].Tag = i;
-                button_bool[i].Click += new EventHandler(LayoutDlg);
+                button_file[i] = new Button();
+                this.Controls.Add(button_file[i]);
+                button_file[i].Top = textBox_text[i].Top;
+                button_file[i].Left = 10 + textBox_variable[i].Left + textBox_variable[i].Width;
+                button_file[i].Text = "...";
+                button_file[i].Tag = i;
+                button_file[i].Click += new EventHandler(LayoutDlg);
 
-                textBox_table_buffer[i] = new TextBox[5];
+                textBox_value[i] = new TextBox[5];
                 for (int j = 0; j < 5; j++)
                 {
-                    textBox_table_buffer[i][j] = new TextBox();
-                    this.Controls.Add(textBox_table_buffer[i][j]);
-                    textBox_table_buffer[i][j].Top = textBox_bool[i].Top;
-                    textBox_table_buffer[i][j].Left = 10 + button_bool[i].Left + button_bool[i].Width + j * (textBox_table_buffer[i][j].Width + textBox_table_buffer[i][j].Margin.Left);
-                    textBox_table_buffer[i][j].MaxLength = 15;
+                    textBox_value[i][j] = new TextBox();
+                    this.Controls.Add(textBox_value[i][j]);
+                    textBox_value[i][j].Top = textBox_text[i].Top;
+                    textBox_value[i][j].Left = 10 + button_file[i].Left + button_file[i].Width + j * (textBox_value[i][j].Width + textBox_value[i][j].Margin.Left);
+                    textBox_value[i][j].MaxLength = 15;
                 }
             }
 
             this.labelText = new Label();
             this.Controls.Add(this.labelText);
-            this.labelText.Top = textBox_bool[0].Top - this.labelText.Height + textBox_bool[0].Margin.Bottom;
-            this.labelText.Left = textBox_bool[0].Left;
+            this.labelText.Top = textBox_text[0].Top - this.labelText.Height + textBox_text[0].Margin.Bottom;
+            this.labelText.Left = textBox_text[0].Left;
             this.labelText.Text = "Tekst";
 
             this.labelName = new Label();
             this.Controls.Add(this.labelName);
-            this.labelName.Top = textBox_none[0].Top - this.labelName.Height + textBox_none[0].Margin.Bottom;
-            this.labelName.Left = textBox_none[0].Left;
+            this.labelName.Top = textBox_variable[0].Top - this.labelName.Height + textBox_variable[0].Margin.Bottom;
+            this.labelName.Left = textBox_variable[0].Left;
             this.labelName.Text = "Zmienna";
 
             for (int j = 0; j < 5; j++)
             {
-                this.labelNone[j] = new Label();
-                this.Controls.Add(this.labelNone[j]);
-                this.labelNone[j].Top = textBox_table_buffer[0][j].Top - this.labelNone[j].Height + textBox_table_buffer[0][j].Margin.Bottom;
-                this.labelNone[j].Left = textBox_table_buffer[0][j].Left;
-                this.labelNone[j].Text = "Wartość " + (j + 1);
+                this.labelValue[j] = new Label();
+                this.Controls.Add(this.labelValue[j]);
+                this.labelValue[j].Top = textBox_value[0][j].Top - this.labelValue[j].Height + textBox_value[0][j].Margin.Bottom;
+                this.labelValue[j].Left = textBox_value[0][j].Left;
+                this.labelValue[j].Text = "Wartość " + (j + 1);
             }
 
             m_Sets = new Ustawienia();
@@ -95,10 +95,10 @@ public sealed partial class EntryGridForm : DialogForm
             numer_select_file.Value = m_Sets.miFileParam;
             for (int i = 0; i < 10; i++)
             {
-                textBox_bool[i].Text = m_Sets.msText[i];
-                textBox_none[i].Text = m_Sets.msVariable[i];
+                textBox_text[i].Text = m_Sets.msText[i];
+                textBox_variable[i].Text = m_Sets.msVariable[i];
                 for (int j = 0; j < 5; j++)
-                    textBox_table_buffer[i][j].Text = m_Sets.msValue[i * 5 + j];
+                    textBox_value[i][j].Text = m_Sets.msValue[i * 5 + j];
             }
             LayoutDlg(this, EventArgs.Empty);
         }
@@ -111,9 +111,9 @@ public sealed partial class EntryGridForm : DialogForm
             for (int i = 0; i < 10; i++)
             {
                 bool enabled = i < numer_param.Value;
-                textBox_bool[i].Enabled = textBox_none[i].Enabled = button_bool[i].Enabled = enabled;
+                textBox_text[i].Enabled = textBox_variable[i].Enabled = button_file[i].Enabled = enabled;
                 for (int j = 0; j < 5; j++)
-                    textBox_table_buffer[i][j].Enabled = enabled;
+                    textBox_value[i][j].Enabled = enabled;
             }
         }
 
@@ -123,10 +123,10 @@ public sealed partial class EntryGridForm : DialogForm
             m_Sets.miFileParam = (int)numer_select_file.Value;
             for (int i = 0; i < 10; i++)
             {
-                m_Sets.msText[i] = textBox_bool[i].Text;
-                m_Sets.msVariable[i] = textBox_none[i].Text;
+                m_Sets.msText[i] = textBox_text[i].Text;
+                m_Sets.msVariable[i] = textBox_variable[i].Text;
                 for (int j = 0; j < 5; j++)
-                    m_Sets.msValue[i * 5 + j] = textBox_table_buffer[i][j].Text;
+                    m_Sets.msValue[i * 5 + j] = textBox_value[i][j].Text;
             }
             XmlFileStorage.SaveDefault(m_Sets);
         }

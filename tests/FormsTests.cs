@@ -140,23 +140,23 @@ public class FormsTests
             Harness.Get<NumericUpDown>(form, "numer_param").Value = 3;
             for (int i = 0; i < 3; i++)
             {
-                Harness.Get<TextBox[]>(form, "textBox_bool")[i].Text = "tekst" + i;
-                Harness.Get<TextBox[]>(form, "textBox_none")[i].Text = "@zmienna" + i;
-                Harness.Get<TextBox[][]>(form, "textBox_table_buffer")[i][4].Text = "w" + i;
+                Harness.Get<TextBox[]>(form, "textBox_text")[i].Text = "tekst" + i;
+                Harness.Get<TextBox[]>(form, "textBox_variable")[i].Text = "@zmienna" + i;
+                Harness.Get<TextBox[][]>(form, "textBox_value")[i][4].Text = "w" + i;
             }
-            Harness.Get<Button[]>(form, "button_bool")[1].PerformClick();
+            Harness.Get<Button[]>(form, "button_file")[1].PerformClick();
         }, true);
-        Parameters(form => Harness.Get<TextBox[]>(form, "textBox_bool")[0].Text = "anulowane", false);
+        Parameters(form => Harness.Get<TextBox[]>(form, "textBox_text")[0].Text = "anulowane", false);
 
         EntryGridForm reopened = new EntryGridForm(0);
         Assert.Equal(2, Harness.Get<NumericUpDown>(reopened, "numer_select_file").Value);
         for (int i = 0; i < 10; i++)
         {
-            Assert.Equal(i < 3 ? "tekst" + i : "", Harness.Get<TextBox[]>(reopened, "textBox_bool")[i].Text);
-            Assert.Equal(i < 3 ? "@zmienna" + i : "", Harness.Get<TextBox[]>(reopened, "textBox_none")[i].Text);
-            Assert.Equal(i < 3 ? "w" + i : "", Harness.Get<TextBox[][]>(reopened, "textBox_table_buffer")[i][4].Text);
-            Assert.Equal(i < 3, Harness.Get<Button[]>(reopened, "button_bool")[i].Enabled);
-            Assert.Equal(i < 3, Harness.Get<TextBox[][]>(reopened, "textBox_table_buffer")[i][0].Enabled);
+            Assert.Equal(i < 3 ? "tekst" + i : "", Harness.Get<TextBox[]>(reopened, "textBox_text")[i].Text);
+            Assert.Equal(i < 3 ? "@zmienna" + i : "", Harness.Get<TextBox[]>(reopened, "textBox_variable")[i].Text);
+            Assert.Equal(i < 3 ? "w" + i : "", Harness.Get<TextBox[][]>(reopened, "textBox_value")[i][4].Text);
+            Assert.Equal(i < 3, Harness.Get<Button[]>(reopened, "button_file")[i].Enabled);
+            Assert.Equal(i < 3, Harness.Get<TextBox[][]>(reopened, "textBox_value")[i][0].Enabled);
         }
 
         Harness.Get<NumericUpDown>(reopened, "numer_param").Value = 0;
