@@ -11,9 +11,9 @@ partial class ConfigForm
             this.UserBox = new System.Windows.Forms.TextBox();
             this.label_password = new System.Windows.Forms.Label();
             this.PasswordBox = new System.Windows.Forms.TextBox();
-            this.label11 = new System.Windows.Forms.Label();
+            this.label_databases = new System.Windows.Forms.Label();
             this.comboBox_data = new System.Windows.Forms.ComboBox();
-            this.button_fresh = new System.Windows.Forms.Button();
+            this.button_refresh = new System.Windows.Forms.Button();
             this.label_database = new System.Windows.Forms.Label();
             this.DatabaseBox = new System.Windows.Forms.TextBox();
             // 
@@ -69,12 +69,12 @@ partial class ConfigForm
             this.PasswordBox.TabIndex = 3;
             this.PasswordBox.UseSystemPasswordChar = true;
             // 
-            // label11
+            // label_databases
             // 
-            this.label11.AutoSize = true;
-            this.label11.Location = new System.Drawing.Point(12, 125);
-            this.label11.Name = "label11";
-            this.label11.Text = "Bazy na serwerze:";
+            this.label_databases.AutoSize = true;
+            this.label_databases.Location = new System.Drawing.Point(12, 125);
+            this.label_databases.Name = "label_databases";
+            this.label_databases.Text = "Bazy na serwerze:";
             // 
             // comboBox_data
             // 
@@ -85,14 +85,14 @@ partial class ConfigForm
             this.comboBox_data.TabIndex = 4;
             this.comboBox_data.SelectedIndexChanged += new System.EventHandler(this.comboBox_data_SelectedIndexChanged);
             // 
-            // button_fresh
+            // button_refresh
             // 
-            this.button_fresh.Location = new System.Drawing.Point(275, 121);
-            this.button_fresh.Name = "button_fresh";
-            this.button_fresh.Size = new System.Drawing.Size(75, 23);
-            this.button_fresh.TabIndex = 5;
-            this.button_fresh.Text = "Odśwież";
-            this.button_fresh.Click += new System.EventHandler(this.button_fresh_Click);
+            this.button_refresh.Location = new System.Drawing.Point(275, 121);
+            this.button_refresh.Name = "button_refresh";
+            this.button_refresh.Size = new System.Drawing.Size(75, 23);
+            this.button_refresh.TabIndex = 5;
+            this.button_refresh.Text = "Odśwież";
+            this.button_refresh.Click += new System.EventHandler(this.button_refresh_Click);
             // 
             // label_database
             // 
@@ -118,9 +118,9 @@ partial class ConfigForm
             this.Controls.Add(this.UserBox);
             this.Controls.Add(this.label_password);
             this.Controls.Add(this.PasswordBox);
-            this.Controls.Add(this.label11);
+            this.Controls.Add(this.label_databases);
             this.Controls.Add(this.comboBox_data);
-            this.Controls.Add(this.button_fresh);
+            this.Controls.Add(this.button_refresh);
             this.Controls.Add(this.label_database);
             this.Controls.Add(this.DatabaseBox);
             this.Name = "ConfigForm";

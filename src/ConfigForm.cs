@@ -18,8 +18,8 @@ public sealed partial class ConfigForm : DialogForm
         public TextBox UserBox;
         public TextBox PasswordBox;
         private Label label_database;
-        private Button button_fresh;
-        private Label label11;
+        private Button button_refresh;
+        private Label label_databases;
         private ComboBox comboBox_data;
 
         // UWAGA!!!! - Wymagane dla projektanta formularzy systemu Windows.
@@ -59,7 +59,7 @@ public sealed partial class ConfigForm : DialogForm
         }
 
         // lista baz serwera wpisanego w polach (nie z zapisanego pliku)
-        private void button_fresh_Click(object sender, EventArgs e)
+        private void button_refresh_Click(object sender, EventArgs e)
         {
             comboBox_data.Items.Clear();
             SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder();

@@ -75,7 +75,7 @@ public class FormsTests
                 ConfigForm config = (ConfigForm)form;
                 config.UserBox.Text = "sa";
                 config.PasswordBox.Text = "secret";
-                Press(config, "button_fresh");
+                Press(config, "button_refresh");
                 ComboBox list = (ComboBox)config.Controls.Find("comboBox_data", false)[0];
                 listed = list.Items.Cast<object>().ToArray();
                 list.SelectedItem = "beta";
@@ -107,7 +107,7 @@ public class FormsTests
         ComboBox list = (ComboBox)config.Controls.Find("comboBox_data", false)[0];
         var messages = Harness.Run(() => config.ShowDialog(), form =>
         {
-            Press(config, "button_fresh");
+            Press(config, "button_refresh");
             config.ServerBox.Text = "";
             config.OkButton.PerformClick();
             config.BeginInvoke((Action)(() =>
