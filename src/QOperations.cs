@@ -278,19 +278,19 @@ public sealed class Database
         {
             return (value ?? string.Empty).Replace("'", "''");
         }
-        static public bool IsDatabaseInstalled(string SQLString, SqlConnection myConnection)
+        static public bool IsDatabaseInstalled(string TableName, SqlConnection myConnection)
         {
             try
             {
-                string SQL  = "SELECT name FROM sysobjects WHERE (type = 'U') AND (name = N'"+  Literal(SQLString) +"' )";
+                string SQL  = "SELECT name FROM sysobjects WHERE (type = 'U') AND (name = N'"+  Literal(TableName) +"' )";
                 object ret= Database.QueryScalar(SQL, myConnection);
                 if (ret == null || ret is DBNull)
                     return false;
-                SQL = "SELECT Count(*) FROM syscolumns INNER JOIN sysobjects ON syscolumns.id = sysobjects.id WHERE (sysobjects.name = N'" + Literal(SQLString) + "')";
+                SQL = "SELECT Count(*) FROM syscolumns INNER JOIN sysobjects ON syscolumns.id = sysobjects.id WHERE (sysobjects.name = N'" + Literal(TableName) + "')";
                 ret = Database.QueryScalar(SQL, myConnection);
                 if (ret == null || ret is DBNull)
                     return false;
-                SQL = StringDecoder.DecodeString(1674978915) + Literal(SQLString) + StringDecoder.DecodeString(1674978885);
+                SQL = StringDecoder.DecodeString(1674978915) + Literal(TableName) + StringDecoder.DecodeString(1674978885);
                 ret = Database.QueryScalar(SQL, myConnection);
                 if (ret is int)
                 {
@@ -308,19 +308,19 @@ public sealed class Database
                 return false;
             }
         }
-        static public bool IsDatabaseCurrent(string SQLString, SqlConnection myConnection)
+        static public bool IsDatabaseCurrent(string TableName, SqlConnection myConnection)
         {
             try
             {
-                string SQL = "SELECT name FROM sysobjects WHERE (type = 'U') AND (name = N'" + Literal(SQLString) + "' )";
+                string SQL = "SELECT name FROM sysobjects WHERE (type = 'U') AND (name = N'" + Literal(TableName) + "' )";
                 object ret = Database.QueryScalar(SQL, myConnection);
                 if (ret == null || ret is DBNull)
                     return false;
-                SQL = "SELECT Count(*) FROM syscolumns INNER JOIN sysobjects ON syscolumns.id = sysobjects.id WHERE (sysobjects.name = N'" + Literal(SQLString) + "')";
+                SQL = "SELECT Count(*) FROM syscolumns INNER JOIN sysobjects ON syscolumns.id = sysobjects.id WHERE (sysobjects.name = N'" + Literal(TableName) + "')";
                 ret = Database.QueryScalar(SQL, myConnection);
                 if (ret == null || ret is DBNull)
                     return false;
-                SQL = StringDecoder.DecodeString(1674978915) + Literal(SQLString) + StringDecoder.DecodeString(1674978885);
+                SQL = StringDecoder.DecodeString(1674978915) + Literal(TableName) + StringDecoder.DecodeString(1674978885);
                 ret = Database.QueryScalar(SQL, myConnection);
                 if (ret is int)
                 {
@@ -338,11 +338,11 @@ public sealed class Database
                 return false;
             }
         }
-        static public bool TableExists(string SQLString, SqlConnection myConnection)
+        static public bool TableExists(string TableName, SqlConnection myConnection)
         {
             try
             {
-                string SQL = "SELECT name FROM sysobjects WHERE (type = 'U') AND (name = N'" + Literal(SQLString) + "' )";
+                string SQL = "SELECT name FROM sysobjects WHERE (type = 'U') AND (name = N'" + Literal(TableName) + "' )";
                 object ret = Database.QueryScalar(SQL, myConnection);
                 if (ret == null || ret is DBNull)
                     return false;
@@ -354,19 +354,19 @@ public sealed class Database
                 return false;
             }
         }
-        static public bool HasRequiredTables(string SQLString, SqlConnection myConnection)
+        static public bool HasRequiredTables(string TableName, SqlConnection myConnection)
         {
             try
             {
-                string SQL = "SELECT name FROM sysobjects WHERE (type = 'U') AND (name = N'" + Literal(SQLString) + "' )";
+                string SQL = "SELECT name FROM sysobjects WHERE (type = 'U') AND (name = N'" + Literal(TableName) + "' )";
                 object ret = Database.QueryScalar(SQL, myConnection);
                 if (ret == null || ret is DBNull)
                     return false;
-                SQL = "SELECT Count(*) FROM syscolumns INNER JOIN sysobjects ON syscolumns.id = sysobjects.id WHERE (sysobjects.name = N'" + Literal(SQLString) + "')";
+                SQL = "SELECT Count(*) FROM syscolumns INNER JOIN sysobjects ON syscolumns.id = sysobjects.id WHERE (sysobjects.name = N'" + Literal(TableName) + "')";
                 ret = Database.QueryScalar(SQL, myConnection);
                 if (ret == null || ret is DBNull)
                     return false;
-                SQL = StringDecoder.DecodeString(1674978915) + Literal(SQLString) + StringDecoder.DecodeString(1674978885);
+                SQL = StringDecoder.DecodeString(1674978915) + Literal(TableName) + StringDecoder.DecodeString(1674978885);
                 ret = Database.QueryScalar(SQL, myConnection);
                 if (!(ret is int))
                     return false;
@@ -378,19 +378,19 @@ public sealed class Database
                 return false;
             }
         }
-        static public bool HasRequiredColumns(string SQLString, SqlConnection myConnection)
+        static public bool HasRequiredColumns(string TableName, SqlConnection myConnection)
         {
             try
             {
-                string SQL = "SELECT name FROM sysobjects WHERE (type = 'U') AND (name = N'" + Literal(SQLString) + "' )";
+                string SQL = "SELECT name FROM sysobjects WHERE (type = 'U') AND (name = N'" + Literal(TableName) + "' )";
                 object ret = Database.QueryScalar(SQL, myConnection);
                 if (ret == null || ret is DBNull)
                     return false;
-                SQL = "SELECT Count(*) FROM syscolumns INNER JOIN sysobjects ON syscolumns.id = sysobjects.id WHERE (sysobjects.name = N'" + Literal(SQLString) + "' )";
+                SQL = "SELECT Count(*) FROM syscolumns INNER JOIN sysobjects ON syscolumns.id = sysobjects.id WHERE (sysobjects.name = N'" + Literal(TableName) + "' )";
                 ret = Database.QueryScalar(SQL, myConnection);
                 if (ret == null || ret is DBNull)
                     return false;
-                SQL = "SELECT Count(*) FROM syscolumns INNER JOIN sysobjects ON syscolumns.id = sysobjects.id WHERE (sysobjects.name = N'" + Literal(SQLString) + "_INSERT' )";
+                SQL = "SELECT Count(*) FROM syscolumns INNER JOIN sysobjects ON syscolumns.id = sysobjects.id WHERE (sysobjects.name = N'" + Literal(TableName) + "_INSERT' )";
                 ret = Database.QueryScalar(SQL, myConnection);
                 if (ret == null || ret is DBNull)
                     return false;
