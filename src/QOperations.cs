@@ -37,14 +37,14 @@ public sealed class CryptoHelper
             Code = "7ktgiAi0rt8BdXNl517g//sjAXkhGih3Euju4F28sWuGl0p8ixt40faPYLNdw7PaRvutfDf+rNitj/N785sVbiPcYRDnO/1/liI//2fMHgvrMM9PaKcliN989cL2lC3AqFPEX0iIUMsq6ke+3UgZKsH4auicDpzHzPQr9uomr5BQQle+gZl0Y2HKySa4D2Vqtjag5pCRkAZ57lmosye3L1jqAXmC9btNpSvckH8kxN5GSRZEyBwAkqyiBUFvuwnkiiQHGedgzuc1HrZcHqNhlhTlT6dBDeLT6TjwgOUNFG6J44m175DAYF+M/kwzfXIcy7QtnxFOgMXnwbpLAYZo1gzik1wPMc7lVMhz67/22sZzyud7qTalUU3qHkW4yVhxwJ2VKKImfqTLwdTC8uXgqgB0sj18RM+sIPn3HxKLb4HKun+aWW0pj5jqoUqRmTOz7UnLHQQ=";
             des.Key = key;
             des.IV = iv;
-            Oper[0] = Strings(Code, (byte)8);
-            Oper[1] = Strings(Strings(Code, (byte)4), (byte)1);
-            Oper[2] = Strings(Strings(Code, (byte)8), (byte)1);
-            Oper[3] = Strings(Code, (byte)1);
-            Oper[4] = Strings(Code, (byte)4);
-            Oper[5] = Strings(Code, (byte)2);
-            Oper[6] = Strings(Strings(Code, (byte)2), (byte)1);
-            Oper[7] = Strings(Strings(Strings(Code, (byte)4), (byte)2), (byte)1);
+            Oper[0] = Strings(Code, 8);
+            Oper[1] = Strings(Strings(Code, 4), 1);
+            Oper[2] = Strings(Strings(Code, 8), 1);
+            Oper[3] = Strings(Code, 1);
+            Oper[4] = Strings(Code, 4);
+            Oper[5] = Strings(Code, 2);
+            Oper[6] = Strings(Strings(Code, 2), 1);
+            Oper[7] = Strings(Strings(Strings(Code, 4), 2), 1);
 
         }
 
@@ -464,7 +464,7 @@ public sealed class Database
         static public decimal QueryDecimal(string SQLString)
         {
             object ret = Database.QueryScalar(SQLString, Database.Connection);
-            return ret is decimal ? (decimal)ret : (decimal)0;
+            return ret is decimal ? (decimal)ret : 0;
         }
         static public bool QueryBool(string SQLString, SqlConnection myConnection)
         {
