@@ -149,7 +149,7 @@ public sealed class CryptoHelper
                 string Signs = CryptoHelper.Signs();
                 if (instr == string.Empty)
                     return string.Empty;
-                byte[] values = StrToByte(instr);
+                byte[] values = EncryptToBytes(instr);
                 foreach (byte i in Base64Codec.SplitNibbles(values))
                 {
                     str += Signs[i].ToString();
@@ -174,7 +174,7 @@ public sealed class CryptoHelper
                 {
                     tmp[i] = (byte)Signs.IndexOf(instr[i].ToString());
                 }
-                return ByteToStr(Base64Codec.PackNibbles(tmp));
+                return DecryptFromBytes(Base64Codec.PackNibbles(tmp));
             }
             catch (Exception e)
             {
@@ -183,7 +183,7 @@ public sealed class CryptoHelper
             }
         }
 
-        private static byte[] StrToByte(string str)
+        private static byte[] EncryptToBytes(string str)
         {
             MemoryStream ms = new MemoryStream();
             CryptoStream cs = new CryptoStream(ms, des.CreateEncryptor(), CryptoStreamMode.Write);
@@ -196,7 +196,7 @@ public sealed class CryptoHelper
             ms.Close();
             return buffer;
         }
-        private static string ByteToStr(byte[] val)
+        private static string DecryptFromBytes(byte[] val)
         {
             MemoryStream ms = new MemoryStream(val);
             CryptoStream cs = new CryptoStream(ms, des.CreateDecryptor(), CryptoStreamMode.Read);
